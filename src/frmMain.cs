@@ -163,7 +163,7 @@ namespace InViewer_Helper
                 // Windows replaces %1 with the path of the file being opened.
                 // Application.StartupPath is this helper's own folder, so inviewer.exe is expected
                 // to sit beside the helper.
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -199,7 +199,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -219,7 +219,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -239,7 +239,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -260,7 +260,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -280,7 +280,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -300,7 +300,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -324,7 +324,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -344,7 +344,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -364,7 +364,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -384,7 +384,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -409,7 +409,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -429,7 +429,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -449,7 +449,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -471,7 +471,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -490,7 +490,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -510,7 +510,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -530,7 +530,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -551,7 +551,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -571,7 +571,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -591,7 +591,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -611,7 +611,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -632,7 +632,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -652,7 +652,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -672,7 +672,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -693,7 +693,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -713,7 +713,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {
@@ -733,7 +733,7 @@ namespace InViewer_Helper
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
-                command.SetValue("", (Application.StartupPath + "\\inviewer.exe %1"));
+                command.SetValue("", ("\"" + Application.StartupPath + "\\inviewer.exe\" \"%1\""));
             }
             catch
             {

@@ -75,7 +75,8 @@ namespace InViewer_Helper.Tests
                 }
                 foreach (string e in extensions)
                     Assert.Equal("InViewer", DefaultValue(Path.Combine(classesRoot, e)));
-                Assert.Equal(Path.GetDirectoryName(Exe) + "\\inviewer.exe %1", DefaultValue(command));
+                // Quoted, so a folder or file path with spaces stays one argument.
+                Assert.Equal("\"" + Path.GetDirectoryName(Exe) + "\\inviewer.exe\" \"%1\"", DefaultValue(command));
                 if (notWritten != null)
                     Assert.False(Directory.Exists(Path.Combine(classesRoot, notWritten)));
             }
