@@ -141,22 +141,22 @@ namespace InViewer_Helper
             {
                 // A write that the current user is not allowed to make throws, and the catch below
                 // handles it.
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
+                RegistryKey classesRoot = Registry.ClassesRoot;
                 // CreateSubKey opens the key when it already exists, so running the helper again
                 // over an existing association does not fail here. It also makes sure the
                 // OpenSubKey call below finds the key, since OpenSubKey returns null for a missing
                 // key.
-                MongoDBLocation.CreateSubKey(ext);
+                classesRoot.CreateSubKey(ext);
                 // The key is reopened with writable set to true because SetValue on a key opened
                 // read-only throws. The key returned by CreateSubKey above is not kept. The empty
                 // value name writes the key's default value, which is the class name Windows looks
                 // up for files with this extension.
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
                 // Every block rewrites the same InViewer class key and command. Because
                 // CreateSubKey returns the existing key, the repeats leave one shared entry that
                 // all associated extensions point to.
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -191,11 +191,11 @@ namespace InViewer_Helper
                 // message in the catch names the extension that failed. After this branch ext
                 // holds the last extension written (.mov), not the VID sentinel.
                 ext = ".mp4";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -211,11 +211,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".wmv";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -231,11 +231,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".avi";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -252,11 +252,11 @@ namespace InViewer_Helper
 
             {
                 ext = ".mpg";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -272,11 +272,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".m4v";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -292,11 +292,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".mov";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -316,11 +316,11 @@ namespace InViewer_Helper
                 // AUD writes .mp3, .wma, .wav and .m4a in that order, so ext ends as .m4a. label2
                 // is not changed in this branch or in the VID branch, so the designer text stays.
                 ext = ".mp3";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -336,11 +336,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".wma";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -356,11 +356,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".wav";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -376,11 +376,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".m4a";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -401,11 +401,11 @@ namespace InViewer_Helper
                 // each in its own try. .webm is not among them; it is written only for the -webm
                 // switch.
                 ext = ".gif";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -421,11 +421,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".png";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -441,11 +441,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".jpg";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -463,11 +463,11 @@ namespace InViewer_Helper
                 // Both .jpg and .jpeg are written here, while the -jpg switch writes only .jpg.
                 // .tif and .ico are also written only under -all.
                 ext = ".jpeg";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -482,11 +482,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".tif";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -502,11 +502,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".bmp";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -522,11 +522,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".ico";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -543,11 +543,11 @@ namespace InViewer_Helper
             {
                 // The audio extensions follow, in the same order as in the AUD branch.
                 ext = ".mp3";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -563,11 +563,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".wma";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -583,11 +583,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".wav";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -603,11 +603,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".m4a";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -624,11 +624,11 @@ namespace InViewer_Helper
             {
                 // The video extensions follow, in the same order as in the VID branch.
                 ext = ".mp4";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -644,11 +644,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".wmv";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -664,11 +664,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".avi";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -685,11 +685,11 @@ namespace InViewer_Helper
 
             {
                 ext = ".mpg";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -705,11 +705,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".mov";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
@@ -725,11 +725,11 @@ namespace InViewer_Helper
             try
             {
                 ext = ".m4v";
-                RegistryKey MongoDBLocation = Registry.ClassesRoot;
-                MongoDBLocation.CreateSubKey(ext);
-                RegistryKey theSDbKey = MongoDBLocation.OpenSubKey(ext, true);
+                RegistryKey classesRoot = Registry.ClassesRoot;
+                classesRoot.CreateSubKey(ext);
+                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
                 theSDbKey.SetValue("", "InViewer");
-                RegistryKey classpath = MongoDBLocation.CreateSubKey("InViewer");
+                RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
                 RegistryKey command = open.CreateSubKey("Command");
