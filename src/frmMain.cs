@@ -151,8 +151,8 @@ namespace InViewer_Helper
                 // read-only throws. The key returned by CreateSubKey above is not kept. The empty
                 // value name writes the key's default value, which is the class name Windows looks
                 // up for files with this extension.
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 // Every block rewrites the same InViewer class key and command. Because
                 // CreateSubKey returns the existing key, the repeats leave one shared entry that
                 // all associated extensions point to.
@@ -193,8 +193,8 @@ namespace InViewer_Helper
                 ext = ".mp4";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -213,8 +213,8 @@ namespace InViewer_Helper
                 ext = ".wmv";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -233,8 +233,8 @@ namespace InViewer_Helper
                 ext = ".avi";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -254,8 +254,8 @@ namespace InViewer_Helper
                 ext = ".mpg";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -274,8 +274,8 @@ namespace InViewer_Helper
                 ext = ".m4v";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -294,8 +294,8 @@ namespace InViewer_Helper
                 ext = ".mov";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -318,8 +318,8 @@ namespace InViewer_Helper
                 ext = ".mp3";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -338,8 +338,8 @@ namespace InViewer_Helper
                 ext = ".wma";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -358,8 +358,8 @@ namespace InViewer_Helper
                 ext = ".wav";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -378,8 +378,8 @@ namespace InViewer_Helper
                 ext = ".m4a";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -403,8 +403,8 @@ namespace InViewer_Helper
                 ext = ".gif";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -423,8 +423,8 @@ namespace InViewer_Helper
                 ext = ".png";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -443,8 +443,8 @@ namespace InViewer_Helper
                 ext = ".jpg";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -465,8 +465,8 @@ namespace InViewer_Helper
                 ext = ".jpeg";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -484,8 +484,8 @@ namespace InViewer_Helper
                 ext = ".tif";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -504,8 +504,8 @@ namespace InViewer_Helper
                 ext = ".bmp";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -524,8 +524,8 @@ namespace InViewer_Helper
                 ext = ".ico";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -545,8 +545,8 @@ namespace InViewer_Helper
                 ext = ".mp3";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -565,8 +565,8 @@ namespace InViewer_Helper
                 ext = ".wma";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -585,8 +585,8 @@ namespace InViewer_Helper
                 ext = ".wav";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -605,8 +605,8 @@ namespace InViewer_Helper
                 ext = ".m4a";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -626,8 +626,8 @@ namespace InViewer_Helper
                 ext = ".mp4";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -646,8 +646,8 @@ namespace InViewer_Helper
                 ext = ".wmv";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -666,8 +666,8 @@ namespace InViewer_Helper
                 ext = ".avi";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -687,8 +687,8 @@ namespace InViewer_Helper
                 ext = ".mpg";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -707,8 +707,8 @@ namespace InViewer_Helper
                 ext = ".mov";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
@@ -727,8 +727,8 @@ namespace InViewer_Helper
                 ext = ".m4v";
                 RegistryKey classesRoot = Registry.ClassesRoot;
                 classesRoot.CreateSubKey(ext);
-                RegistryKey theSDbKey = classesRoot.OpenSubKey(ext, true);
-                theSDbKey.SetValue("", "InViewer");
+                RegistryKey extKey = classesRoot.OpenSubKey(ext, true);
+                extKey.SetValue("", "InViewer");
                 RegistryKey classpath = classesRoot.CreateSubKey("InViewer");
                 RegistryKey shell = classpath.CreateSubKey("shell");
                 RegistryKey open = shell.CreateSubKey("Open");
