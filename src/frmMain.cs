@@ -71,8 +71,7 @@ namespace InViewer_Helper
         /// </summary>
         public void ExecuteParams()
         {
-            String[] args = null;
-            args = System.Environment.GetCommandLineArgs();
+            String[] args = System.Environment.GetCommandLineArgs();
             for (int i = 1; i <= args.Length - 1; i++)
             {
                 // Index 0 is the executable path, so the loop starts at 1. Each pass overwrites
